@@ -1,0 +1,20 @@
+// Stand-in for the Unity engine: JSON over an object's fields. Bad JSON throws.
+using System.Text.Json;
+
+namespace UnityEngine
+{
+	public static class JsonUtility
+	{
+		static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+
+		public static string ToJson(object obj)
+		{
+			return JsonSerializer.Serialize(obj, obj.GetType(), options);
+		}
+
+		public static T FromJson<T>(string json)
+		{
+			return JsonSerializer.Deserialize<T>(json, options);
+		}
+	}
+}

@@ -1,0 +1,24 @@
+// Stand-in for the Unity engine: random numbers.
+namespace UnityEngine
+{
+	public static class Random
+	{
+		static readonly System.Random random = new System.Random();
+
+		/// <summary>
+		/// From min up to max, max excluded.
+		/// </summary>
+		public static int Range(int min, int max)
+		{
+			return max <= min ? min : random.Next(min, max);
+		}
+
+		/// <summary>
+		/// From min to max, both ends included.
+		/// </summary>
+		public static float Range(float min, float max)
+		{
+			return min + (max - min) * (float)(random.Next() / (double)(int.MaxValue - 1));
+		}
+	}
+}
