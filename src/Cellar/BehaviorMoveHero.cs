@@ -44,7 +44,7 @@ namespace Cellar
             if (nextBlockTransform == null || nextGround == null) return;
 
             //if hero on hole
-            if (heroState.state == HeroState.ALIVE && IsHole(curGround) && IsHole(nextGround))
+            if (heroState.state == HeroState.MOVE && IsHole(curGround) && IsHole(nextGround))
             {
                 Death(nextGround);
                 return;

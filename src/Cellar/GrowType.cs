@@ -1,0 +1,8 @@
+namespace Cellar
+{
+	public enum GrowType
+	{
+		FLAT,
+		STAIR
+	}
+}

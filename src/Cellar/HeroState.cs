@@ -1,0 +1,10 @@
+namespace Cellar
+{
+	public enum HeroState
+	{
+		MOVE,
+		JUMP_1,
+		JUMP_2,
+		DEATH
+	}
+}

@@ -1,0 +1,7 @@
+namespace Cellar
+{
+	public struct SignalAttack
+	{
+		public int attack;
+	}
+}

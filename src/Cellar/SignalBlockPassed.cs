@@ -1,0 +1,7 @@
+namespace Cellar
+{
+	public struct SignalBlockPassed
+	{
+		public int blockId;
+	}
+}

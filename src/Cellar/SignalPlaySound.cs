@@ -1,0 +1,6 @@
+namespace Cellar
+{
+	public struct SignalPlaySound
+	{
+	}
+}

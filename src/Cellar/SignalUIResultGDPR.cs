@@ -1,0 +1,7 @@
+namespace Cellar
+{
+	public struct SignalUIResultGDPR
+	{
+		public bool accept;
+	}
+}

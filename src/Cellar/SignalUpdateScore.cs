@@ -1,0 +1,7 @@
+namespace Cellar
+{
+	public struct SignalUpdateScore
+	{
+		public int score;
+	}
+}

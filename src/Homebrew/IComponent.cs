@@ -1,0 +1,6 @@
+namespace Homebrew
+{
+	public interface IComponent
+	{
+	}
+}

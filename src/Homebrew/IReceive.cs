@@ -1,0 +1,7 @@
+namespace Homebrew
+{
+	public interface IReceive<T> : IRecieve
+	{
+		void HandleSignal(T arg);
+	}
+}

@@ -1,0 +1,10 @@
+namespace Homebrew
+{
+	/// <summary>
+	/// Ticked every frame.
+	/// </summary>
+	public interface ITick
+	{
+		void Tick();
+	}
+}

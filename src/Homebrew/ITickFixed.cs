@@ -1,0 +1,10 @@
+namespace Homebrew
+{
+	/// <summary>
+	/// Ticked every fixed step.
+	/// </summary>
+	public interface ITickFixed
+	{
+		void TickFixed();
+	}
+}

@@ -1,0 +1,11 @@
+namespace Homebrew
+{
+	/// <summary>
+	/// Index of a stash in ProcessingGoPool.pools.
+	/// </summary>
+	public enum Pool
+	{
+		Entities,
+		Audio
+	}
+}

@@ -1,0 +1,18 @@
+namespace Homebrew
+{
+	/// <summary>
+	/// One stash per Pool.
+	/// </summary>
+	public class ProcessingGoPool
+	{
+		public readonly PoolStash[] pools = { new PoolStash(), new PoolStash() };
+
+		public void Despawn(UnityEngine.GameObject go)
+		{
+			foreach (PoolStash stash in pools)
+			{
+				if (stash.Despawn(go)) return;
+			}
+		}
+	}
+}

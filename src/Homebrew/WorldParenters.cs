@@ -1,0 +1,9 @@
+namespace Homebrew
+{
+	public enum WorldParenters
+	{
+		Level,
+		UI,
+		None
+	}
+}
