@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the base of every engine object. A destroyed object compares
 // equal to null and converts to false, as in Unity.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -39,6 +40,21 @@ namespace UnityEngine
 			{
 				component.gameObject.DestroyComponent(component);
 			}
+		}
+
+		/// <summary>
+		/// The components of type T on active objects.
+		/// </summary>
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			var found = new List<T>();
+
+			foreach (GameObject go in GameObject.all)
+			{
+				if (go.activeInHierarchy) found.AddRange(go.components.OfType<T>());
+			}
+
+			return found.ToArray();
 		}
 
 		public static implicit operator bool(Object obj)

@@ -1,0 +1,131 @@
+// Stand-in for the Unity player: runs the scene's frames and delivers what a player does, from
+// typed commands.
+using System;
+using System.Globalization;
+using System.Linq;
+using Cellar;
+using Homebrew;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace Player
+{
+	public class Player
+	{
+		public const string Commands = "wait S | tap | button | gdpr yes|no | rate 0-4|never|later | pause | resume | console LINE | look | quit";
+
+		public readonly CellarScene scene = new CellarScene();
+
+		public Player()
+		{
+			scene.root.SetActive(true);
+		}
+
+		/// <summary>
+		/// Runs one typed command; false for quit.
+		/// </summary>
+		public bool Execute(string line)
+		{
+			string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+			string argument = words.Length > 1 ? words[1] : "";
+
+			switch (words.Length > 0 ? words[0] : "")
+			{
+				case "":
+					break;
+				case "quit":
+					return false;
+				case "wait":
+					Wait(float.Parse(argument, CultureInfo.InvariantCulture));
+					break;
+				case "tap":
+					var eventData = new PointerEventData();
+					Handlers<IPointerDownHandler>().ForEach(handler => handler.OnPointerDown(eventData));
+					Handlers<IPointerUpHandler>().ForEach(handler => handler.OnPointerUp(eventData));
+					break;
+				case "button":
+					scene.button.Tap();
+					break;
+				case "gdpr" when Shown(scene.dialogGDPR):
+					if (argument == "yes") scene.dialogGDPR.OnClickAgree();
+					else if (argument == "no") scene.dialogGDPR.OnClickNo();
+					else Console.Out.WriteLine("gdpr yes or gdpr no");
+					break;
+				case "rate" when Shown(scene.dialogRateUs):
+					if (argument == "never") scene.dialogRateUs.OnClickNever();
+					else if (argument == "later") scene.dialogRateUs.OnClickNotNow();
+					else if (int.TryParse(argument, out int smile) && smile >= 0 && smile <= 4) scene.dialogRateUs.OnClickSmile(smile);
+					else Console.Out.WriteLine("rate 0 to 4, rate never or rate later");
+					break;
+				case "pause":
+					PlayerLoop.Send("OnApplicationPause", false, true);
+					PlayerLoop.Send("OnApplicationFocus", false, false);
+					break;
+				case "resume":
+					PlayerLoop.Send("OnApplicationPause", false, false);
+					PlayerLoop.Send("OnApplicationFocus", false, true);
+					break;
+				case "console":
+					scene.console.Execute(argument);
+					break;
+				case "look":
+					Console.Out.WriteLine(Look());
+					break;
+				default:
+					Console.Out.WriteLine("Unknown command: " + line.Trim() + " (" + Commands + ")");
+					break;
+			}
+
+			return true;
+		}
+
+		/// <summary>
+		/// Runs seconds of frames, 60 a second.
+		/// </summary>
+		public void Wait(float seconds)
+		{
+			for (int i = 0; i < Math.Round(seconds * 60f); i++)
+			{
+				PlayerLoop.Step(1f / 60f);
+			}
+		}
+
+		/// <summary>
+		/// Sends OnApplicationQuit, then unloads everything.
+		/// </summary>
+		public void Quit()
+		{
+			PlayerLoop.Send("OnApplicationQuit", false);
+			PlayerLoop.Unload();
+		}
+
+		/// <summary>
+		/// One line: the hero's position and state, the score and the next blocks ahead.
+		/// </summary>
+		public string Look()
+		{
+			Vector3 position = scene.hero.transform.position;
+			var ahead = UnityEngine.Object.FindObjectsOfType<ActorStair>()
+				.Where(stair => stair.transform.position.z > position.z)
+				.OrderBy(stair => stair.transform.position.z)
+				.Take(4)
+				.Select(stair => stair.stairType.stairType);
+
+			return "hero " + position + " " + scene.hero.heroState.state + ", score " + scene.session.score
+				+ ", ahead: " + string.Join(" ", ahead);
+		}
+
+		bool Shown(MonoBehaviour dialog)
+		{
+			if (dialog.gameObject.activeInHierarchy) return true;
+
+			Console.Out.WriteLine("The " + dialog.name + " dialog is not shown");
+			return false;
+		}
+
+		static System.Collections.Generic.List<T> Handlers<T>()
+		{
+			return UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled).OfType<T>().ToList();
+		}
+	}
+}
