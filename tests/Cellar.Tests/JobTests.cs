@@ -40,6 +40,7 @@ namespace Cellar.Tests
 					Assert.False(game.Scene.dialogGDPR.gameObject.activeSelf);
 					Assert.Contains("consent: True", game.Output);
 					Assert.Contains("[label] button_label: START", game.Output);
+					Assert.Contains("[analytics] Flurry.logEvent(event_gdpr, {button_clcik: yes})", game.Output);
 					Assert.Equal(1, PlayerPrefs.GetInt("KEY_IS_ACCEPTED_GDPR"));
 				}
 
