@@ -46,12 +46,14 @@ namespace Player
 				case "button":
 					scene.button.Tap();
 					break;
-				case "gdpr" when Shown(scene.dialogGDPR):
+				case "gdpr":
+					if (!Shown(scene.dialogGDPR)) break;
 					if (argument == "yes") scene.dialogGDPR.OnClickAgree();
 					else if (argument == "no") scene.dialogGDPR.OnClickNo();
 					else Console.Out.WriteLine("gdpr yes or gdpr no");
 					break;
-				case "rate" when Shown(scene.dialogRateUs):
+				case "rate":
+					if (!Shown(scene.dialogRateUs)) break;
 					if (argument == "never") scene.dialogRateUs.OnClickNever();
 					else if (argument == "later") scene.dialogRateUs.OnClickNotNow();
 					else if (int.TryParse(argument, out int smile) && smile >= 0 && smile <= 4) scene.dialogRateUs.OnClickSmile(smile);
