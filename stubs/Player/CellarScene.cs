@@ -99,21 +99,11 @@ namespace Player
 			stairs.stairFaltShoot = Stair("stair_flat_shoot", GrowType.FLAT, StairType.FLAT_SHOOT);
 			stairs.stairFlatLaser = Stair("stair_flat_laser", GrowType.FLAT, StairType.FLAT_LASER);
 
-			// The bullet flies up the slope of the ramp towards the coming hero, at its body height.
-			GameObject bullet = Prefab("bullet");
-			bullet.AddComponent<Rigidbody>();
-			Trigger(bullet, new Vector3(0.2f, 0.2f, 0.2f));
-			var bulletActor = bullet.AddComponent<ActorBullet>();
-			bulletActor.attack = new DataAttack();
-			bulletActor.lifeTime = new DataLifeTime { lifeTime = 4f };
-			stairs.bulletPrefab = bullet;
-
-			GameObject laser = Prefab("laser");
-			Trigger(laser, new Vector3(3f, 0.2f, 0.1f));
-			var laserActor = laser.AddComponent<ActorBullet>();
-			laserActor.attack = new DataAttack();
-			laserActor.lifeTime = new DataLifeTime { lifeTime = 5f };
-			stairs.laserPrefab = laser;
+			// The bullet flies up the slope of the ramp towards the coming hero, at its body height;
+			// the laser stands across its stair at that height.
+			stairs.bulletPrefab = Bullet("bullet", new Vector3(0.2f, 0.2f, 0.2f), 4f);
+			stairs.bulletPrefab.AddComponent<Rigidbody>();
+			stairs.laserPrefab = Bullet("laser", new Vector3(3f, 0.2f, 0.1f), 5f);
 
 			GameObject dusty = Prefab("dusty");
 			dusty.AddComponent<ParticleSystem>();
@@ -205,11 +195,17 @@ namespace Player
 			return Make(name, parent).AddComponent<T>();
 		}
 
-		static void Trigger(GameObject go, Vector3 size)
+		static GameObject Bullet(string name, Vector3 size, float lifeTime)
 		{
+			GameObject go = Prefab(name);
 			var trigger = go.AddComponent<BoxCollider>();
 			trigger.isTrigger = true;
 			trigger.size = size;
+
+			var bullet = go.AddComponent<ActorBullet>();
+			bullet.attack = new DataAttack();
+			bullet.lifeTime = new DataLifeTime { lifeTime = lifeTime };
+			return go;
 		}
 
 		static Image Clear(GameObject go)
