@@ -60,12 +60,12 @@ namespace Player
 					else Console.Out.WriteLine("rate 0 to 4, rate never or rate later");
 					break;
 				case "pause":
-					PlayerLoop.Send("OnApplicationPause", false, true);
-					PlayerLoop.Send("OnApplicationFocus", false, false);
+					PlayerLoop.Send("OnApplicationPause", true);
+					PlayerLoop.Send("OnApplicationFocus", false);
 					break;
 				case "resume":
-					PlayerLoop.Send("OnApplicationPause", false, false);
-					PlayerLoop.Send("OnApplicationFocus", false, true);
+					PlayerLoop.Send("OnApplicationPause", false);
+					PlayerLoop.Send("OnApplicationFocus", true);
 					break;
 				case "console":
 					scene.console.Execute(argument);
@@ -97,7 +97,7 @@ namespace Player
 		/// </summary>
 		public void Quit()
 		{
-			PlayerLoop.Send("OnApplicationQuit", false);
+			PlayerLoop.Send("OnApplicationQuit");
 			PlayerLoop.Unload();
 		}
 

@@ -83,11 +83,6 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		public override string ToString()
-		{
-			return name;
-		}
-
 		static bool IsNull(Object obj)
 		{
 			return ReferenceEquals(obj, null) || obj.destroyed;

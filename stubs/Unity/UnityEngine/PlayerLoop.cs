@@ -24,7 +24,7 @@ namespace UnityEngine
 			while (fixedTime >= Time.fixedDeltaTime - 0.0001f)
 			{
 				fixedTime -= Time.fixedDeltaTime;
-				Send("FixedUpdate", true);
+				Running(true).ForEach(behaviour => Messages.Send(behaviour, "FixedUpdate"));
 				Physics.Step(Time.fixedDeltaTime);
 			}
 
@@ -37,7 +37,7 @@ namespace UnityEngine
 				}
 			}
 
-			Send("Update", true);
+			Running(true).ForEach(behaviour => Messages.Send(behaviour, "Update"));
 
 			foreach (var (owner, routine) in coroutines.ToArray())
 			{
@@ -51,12 +51,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Sends a message such as OnApplicationPause to every active behaviour, switched on or not
-		/// unless enabledOnly.
+		/// Sends a message such as OnApplicationPause to every active behaviour.
 		/// </summary>
-		public static void Send(string message, bool enabledOnly, params object[] args)
+		public static void Send(string message, params object[] args)
 		{
-			foreach (Behaviour behaviour in Running(enabledOnly))
+			foreach (Behaviour behaviour in Running(false))
 			{
 				Messages.Send(behaviour, message, args);
 			}
