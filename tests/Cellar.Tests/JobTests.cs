@@ -157,7 +157,7 @@ namespace Cellar.Tests
 				Assert.Equal(1, game.Count("[ads] Appodeal.show(INTERSTITIAL)"));
 				Assert.False(game.Scene.dialogRateUs.gameObject.activeSelf);
 
-				game.Run("button", "wait 5", "button", "wait 14");
+				game.Run("button", "wait 20");
 				Assert.Equal(2, game.Count("GAME OVER"));
 				Assert.Equal(1, game.Count("[ads] Appodeal.show(INTERSTITIAL)"));
 			}
