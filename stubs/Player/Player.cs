@@ -16,6 +16,8 @@ namespace Player
 
 		public readonly CellarScene scene = new CellarScene();
 
+		bool buttonTapped;
+
 		public Player()
 		{
 			scene.root.SetActive(true);
@@ -36,7 +38,8 @@ namespace Player
 				case "quit":
 					return false;
 				case "wait":
-					Wait(float.Parse(argument, CultureInfo.InvariantCulture));
+					if (float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) Wait(seconds);
+					else Console.Out.WriteLine("wait and the seconds, as wait 6 or wait 0.5");
 					break;
 				case "tap":
 					var eventData = new PointerEventData();
@@ -44,6 +47,8 @@ namespace Player
 					Handlers<IPointerUpHandler>().ForEach(handler => handler.OnPointerUp(eventData));
 					break;
 				case "button":
+					if (!ButtonShown()) break;
+					buttonTapped = true;
 					scene.button.Tap();
 					break;
 				case "gdpr":
@@ -89,6 +94,7 @@ namespace Player
 			for (int i = 0; i < Math.Round(seconds * 60f); i++)
 			{
 				PlayerLoop.Step(1f / 60f);
+				buttonTapped = false;
 			}
 		}
 
@@ -122,6 +128,19 @@ namespace Player
 			if (dialog.gameObject.activeInHierarchy) return true;
 
 			Console.Out.WriteLine("The " + dialog.name + " dialog is not shown");
+			return false;
+		}
+
+		/// <summary>
+		/// The button can be touched only where it is shown, once its move there has ended, and
+		/// once a frame.
+		/// </summary>
+		bool ButtonShown()
+		{
+			var view = scene.button.GetComponent<ViewButtonRestart>();
+			if (!buttonTapped && view.transform.localPosition.Equals(view.startPos)) return true;
+
+			Console.Out.WriteLine("The button is not shown");
 			return false;
 		}
 

@@ -69,7 +69,7 @@ namespace Cellar.Tests
 		/// </summary>
 		public void Start()
 		{
-			Run("wait 6", "button");
+			Run("wait 7", "button");
 		}
 
 		/// <summary>

@@ -91,7 +91,7 @@ namespace Cellar.Tests
 			using (var game = new Game())
 			{
 				game.Patterns(StairType.STAIR);
-				game.Run("wait 6", "tap");
+				game.Run("wait 7", "tap");
 				Assert.Equal(0, game.Count("[sound] jump"));
 
 				game.Run("button", "tap", "wait 0.1");
@@ -192,8 +192,11 @@ namespace Cellar.Tests
 			{
 				game.Patterns(StairType.STAIR, StairType.STAIR_HOLE);
 				game.Start();
-				game.Run("wait 14", "button", "wait 1");
+				game.Run("wait 8", "button");
+				Assert.Contains("The button is not shown", game.Output);
+				Assert.DoesNotContain("[label] score_label: \n", game.Output.Replace("\r", ""));
 
+				game.Run("wait 6", "button", "wait 1");
 				Assert.Equal(8, game.Stairs);
 				Assert.Contains("[label] score_label: \n", game.Output.Replace("\r", ""));
 				Assert.Equal(0, game.Scene.session.score);

@@ -180,7 +180,7 @@ namespace Cellar.Tests
 			using (var game = new Game())
 			{
 				game.Patterns(StairType.STAIR);
-				game.Run("wait 6");
+				game.Run("wait 7");
 				Transform touch = GameObject.Find("touch").transform;
 				Vector3 offset = touch.position - game.Hero;
 				Toolbox.Get<ProcessingFollowHero>().Add("touch").Add("nothing");

@@ -26,12 +26,13 @@ namespace UnityEngine
 			return copy;
 		}
 
-		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map, List<(Component, Component)> pairs)
+		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map, List<(Component, Component)> pairs, Transform parent = null)
 		{
 			var copy = new GameObject(source.name);
+			copy.transform.parent = parent;
+			copy.transform.localPosition = source.transform.localPosition;
 			copy.tag = source.tag;
 			copy.SetActive(source.activeSelf);
-			copy.transform.localPosition = source.transform.localPosition;
 			map[source] = copy;
 			map[source.transform] = copy.transform;
 
@@ -46,7 +47,7 @@ namespace UnityEngine
 
 			foreach (var child in source.transform.children)
 			{
-				CopyTree(child.gameObject, map, pairs).transform.parent = copy.transform;
+				CopyTree(child.gameObject, map, pairs, copy.transform);
 			}
 
 			return copy;

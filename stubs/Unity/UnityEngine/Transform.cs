@@ -38,8 +38,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount => children.Count;
-
 		public Transform GetChild(int index)
 		{
 			return children[index];
