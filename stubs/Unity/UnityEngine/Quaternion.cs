@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a rotation. Nothing rotates here, so only the identity exists.
+// Stand-in for the Unity engine: a rotation. Nothing rotates here, so it holds nothing.
 using System;
 
 namespace UnityEngine
@@ -6,6 +6,5 @@ namespace UnityEngine
 	[Serializable]
 	public struct Quaternion
 	{
-		public static Quaternion identity => default(Quaternion);
 	}
 }
