@@ -19,11 +19,15 @@ namespace Cellar.Tests
 	/// </summary>
 	public sealed class Game : IDisposable
 	{
-		public static readonly string DataPath = Path.Combine(Path.GetTempPath(), "cellar-tests");
+		public static readonly string DataPath = Path.Combine(Path.GetTempPath(), "cellar-tests-" + Guid.NewGuid());
 
 		static Game()
 		{
 			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", DataPath);
+			AppDomain.CurrentDomain.ProcessExit += (sender, args) =>
+			{
+				if (Directory.Exists(DataPath)) Directory.Delete(DataPath, true);
+			};
 		}
 
 		readonly StringWriter output = new StringWriter();
@@ -52,6 +56,8 @@ namespace Cellar.Tests
 		public string Errors => errors.ToString();
 		public HeroState State => Scene.hero.heroState.state;
 		public Vector3 Hero => Scene.hero.transform.position;
+		public Vector3 Camera => GameObject.Find("camera_main").transform.position;
+		public Vector3 WorldUI => GameObject.Find("[UI_WORLD]").transform.position;
 		public int Stairs => UnityEngine.Object.FindObjectsOfType<ActorStair>().Length;
 
 		public int Count(string text)

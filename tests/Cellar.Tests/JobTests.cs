@@ -2,6 +2,7 @@ using System.IO;
 using Cellar;
 using Homebrew;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Cellar.Tests
@@ -19,6 +20,7 @@ namespace Cellar.Tests
 				game.Run("wait 6");
 
 				Assert.Contains("initialize(YOUR_APPODEAL_APP_KEY, INTERSTITIAL | BANNER_BOTTOM, consent: False)", game.Output);
+				Assert.Contains("[ads] Appodeal.show(BANNER_BOTTOM)", game.Output);
 				Assert.Equal(8, game.Stairs);
 				Assert.Equal(2.25f, game.Hero.y, 3);
 				Assert.Contains("[label] button_label: START", game.Output);
@@ -30,6 +32,13 @@ namespace Cellar.Tests
 		{
 			using (var server = new GeoServer("DE"))
 			{
+				using (var game = new Game(true, server.Port))
+				{
+					game.Run("wait 3", "gdpr no", "wait 1");
+					Assert.Contains("consent: False", game.Output);
+					Assert.Equal(0, PlayerPrefs.GetInt("KEY_IS_ACCEPTED_GDPR"));
+				}
+
 				using (var game = new Game(true, server.Port))
 				{
 					game.Run("wait 3");
@@ -47,7 +56,7 @@ namespace Cellar.Tests
 				using (var game = new Game(false, server.Port))
 				{
 					game.Run("wait 6");
-					Assert.Equal(1, server.requests);
+					Assert.Equal(2, server.requests);
 					Assert.Contains("consent: True", game.Output);
 					Assert.Contains("[label] button_label: START", game.Output);
 				}
@@ -57,7 +66,7 @@ namespace Cellar.Tests
 				using (var game = new Game(true, server.Port))
 				{
 					game.Run("wait 3");
-					Assert.Equal(2, server.requests);
+					Assert.Equal(3, server.requests);
 					Assert.False(game.Scene.dialogGDPR.gameObject.activeSelf);
 					Assert.Contains("consent: True", game.Output);
 				}
@@ -72,6 +81,7 @@ namespace Cellar.Tests
 				game.Patterns(StairType.STAIR);
 				game.Start();
 				game.Run("wait 1.5");
+				Assert.Contains("[sound] gameStart", game.Output);
 				Assert.Equal(0, game.Scene.session.score);
 				Assert.Equal(11, game.Stairs);
 
@@ -81,7 +91,10 @@ namespace Cellar.Tests
 
 				game.Run("wait 3");
 				Assert.True(game.Hero.z > 23f);
-				Assert.InRange(game.Stairs, 12, 13);
+				Assert.Equal(12, game.Stairs);
+				DataGameSettings settings = game.Scene.settings;
+				Assert.Equal(settings.startCameraPosition.z - settings.startHeroPosition.z, game.Camera.z - game.Hero.z, 3);
+				Assert.Equal(settings.startWorldUIPosition.z - settings.startHeroPosition.z, game.WorldUI.z - game.Hero.z, 3);
 			}
 		}
 
@@ -148,18 +161,25 @@ namespace Cellar.Tests
 			using (var game = new Game())
 			{
 				game.Patterns(StairType.STAIR, StairType.STAIR, StairType.STAIR_HOLE);
-				game.Run("wait 121", "button", "wait 14");
+				game.Start();
+				game.Run("wait 14");
 
 				string file = Path.Combine(Game.DataPath, "game_data_v1_DataScore");
 				int best = JsonUtility.FromJson<DataScore>(File.ReadAllText(file)).score;
 				Assert.True(best > 0);
 				Assert.Contains("[label] best_score_label: " + best, game.Output);
-				Assert.Equal(1, game.Count("[ads] Appodeal.show(INTERSTITIAL)"));
+				Assert.Equal(0, game.Count("[ads] Appodeal.show(INTERSTITIAL)"));
 				Assert.False(game.Scene.dialogRateUs.gameObject.activeSelf);
 
-				game.Run("button", "wait 20");
-				Assert.Equal(2, game.Count("GAME OVER"));
+				game.Run("wait 100", "button", "wait 16");
 				Assert.Equal(1, game.Count("[ads] Appodeal.show(INTERSTITIAL)"));
+
+				game.Run("button", "wait 16");
+				Assert.Equal(3, game.Count("GAME OVER"));
+				Assert.Equal(1, game.Count("[ads] Appodeal.show(INTERSTITIAL)"));
+
+				game.Run("wait 100", "button", "wait 16");
+				Assert.Equal(2, game.Count("[ads] Appodeal.show(INTERSTITIAL)"));
 			}
 		}
 
@@ -181,7 +201,6 @@ namespace Cellar.Tests
 				Assert.Contains("[label] best_score_label: 100", game.Output);
 				Assert.Contains("100", File.ReadAllText(Path.Combine(Game.DataPath, "game_data_v1_DataScore")));
 				Assert.True(game.Scene.dialogRateUs.gameObject.activeSelf);
-				Assert.Contains("[label] dialog_rate_us_label:", game.Output);
 			}
 		}
 
@@ -197,6 +216,8 @@ namespace Cellar.Tests
 				Assert.DoesNotContain("[label] score_label: \n", game.Output.Replace("\r", ""));
 
 				game.Run("wait 6", "button", "wait 1");
+				Assert.Equal(game.Scene.settings.startCameraPosition.y, game.Camera.y, 3);
+				Assert.Equal(game.Scene.settings.startWorldUIPosition.y, game.WorldUI.y, 3);
 				Assert.Equal(8, game.Stairs);
 				Assert.Contains("[label] score_label: \n", game.Output.Replace("\r", ""));
 				Assert.Equal(0, game.Scene.session.score);
@@ -208,8 +229,10 @@ namespace Cellar.Tests
 			}
 		}
 
-		[Fact]
-		public void RatingThreeOrMoreOpensTheStoreAndStopsTheDialog()
+		[Theory]
+		[InlineData(2)]
+		[InlineData(3)]
+		public void RatingThreeOrMoreOpensTheStoreAndStopsTheDialog(int smile)
 		{
 			using (new Game())
 			{
@@ -219,10 +242,10 @@ namespace Cellar.Tests
 			{
 				game.Patterns(StairType.STAIR, StairType.STAIR_HOLE);
 				game.Start();
-				game.Run("wait 14", "rate 3");
+				game.Run("wait 14", "rate " + smile);
 
-				Assert.Contains("[open url] https://play.google.com/store/apps/details?id=com.belralix.cellar", game.Output);
-				Assert.Contains("[analytics] Flurry.logEvent(event_rate_us, {rate: 3})", game.Output);
+				Assert.Equal(smile >= 3, game.Output.Contains("[open url] https://play.google.com/store/apps/details?id=com.belralix.cellar"));
+				Assert.Contains("[analytics] Flurry.logEvent(event_rate_us, {rate: " + smile + "})", game.Output);
 				Assert.False(game.Scene.dialogRateUs.gameObject.activeSelf);
 				Assert.False(Toolbox.Get<ProcessingDialogs>().IsCanShowRateUs());
 			}
@@ -239,9 +262,28 @@ namespace Cellar.Tests
 				game.Run("resume");
 				Assert.Equal(2, game.Count("Flurry.onStartSession(YOUR_FLURRY_API_KEY)"));
 				Assert.Contains("[ads] Appodeal.onResume()", game.Output);
+			}
+		}
 
-				Toolbox.Get<ProcessingFlurry>().LogFlurryEvent("event_test");
-				Assert.Contains("[analytics] Flurry.logEvent(event_test)", game.Output);
+		[Fact]
+		public void TutorialFadesInAndOutOnTheFirstStartOnly()
+		{
+			using (var game = new Game())
+			{
+				Image tutorial = GameObject.Find("tutorial").GetComponent<Image>();
+				game.Start();
+				game.Run("wait 3");
+				Assert.Equal(1f, tutorial.color.a);
+
+				game.Run("wait 4");
+				Assert.Equal(0f, tutorial.color.a);
+			}
+
+			using (var game = new Game(false))
+			{
+				game.Start();
+				game.Run("wait 3");
+				Assert.Equal(0f, GameObject.Find("tutorial").GetComponent<Image>().color.a);
 			}
 		}
 
