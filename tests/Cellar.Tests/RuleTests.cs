@@ -44,7 +44,6 @@ namespace Cellar.Tests
 
 				int hard = Enumerable.Range(0, 400).Count(i => factory.hardPatterns.Contains(factory.RandomPattern(1000)));
 				Assert.InRange(hard, 140, 260);
-
 			}
 		}
 
