@@ -12,8 +12,8 @@ namespace Homebrew
 		public ProcessingSignals signals = new ProcessingSignals();
 		public Time time;
 
-		readonly Dictionary<Type, IData> data = new Dictionary<Type, IData>();
-		readonly List<ActorBehavior> behaviors = new List<ActorBehavior>();
+		private readonly Dictionary<Type, IData> data = new Dictionary<Type, IData>();
+		private readonly List<ActorBehavior> behaviors = new List<ActorBehavior>();
 
 		/// <summary>
 		/// Data first, then behaviours, then the actor itself joins its signals, so its behaviours
@@ -61,7 +61,8 @@ namespace Homebrew
 
 		public T Get<T>() where T : class, IData
 		{
-			data.TryGetValue(typeof(T), out IData component);
+			IData component;
+			data.TryGetValue(typeof(T), out component);
 			return component as T;
 		}
 
@@ -77,10 +78,11 @@ namespace Homebrew
 		protected T Add<T>(bool enabled) where T : ActorBehavior, new()
 		{
 			T behavior = new T();
+			IData component;
 
 			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			{
-				if (field.IsDefined(typeof(BindAttribute), false) && data.TryGetValue(field.FieldType, out IData component))
+				if (field.IsDefined(typeof(BindAttribute), false) && data.TryGetValue(field.FieldType, out component))
 				{
 					field.SetValue(behavior, component);
 				}
@@ -129,7 +131,8 @@ namespace Homebrew
 
 			foreach (ActorBehavior behavior in behaviors)
 			{
-				(behavior as IPoolable)?.Spawn(arg);
+				IPoolable poolable = behavior as IPoolable;
+				if (poolable != null) poolable.Spawn(arg);
 			}
 		}
 

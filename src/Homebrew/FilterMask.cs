@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 
 namespace Homebrew
 {
@@ -10,12 +9,40 @@ namespace Homebrew
 
 		public bool Fits(Actor actor)
 		{
-			return groupFilter.All(actor.Has) && !groupFilterExclude.Any(actor.Has);
+			int groupFilterCount = groupFilter.Length;
+
+			for (int i = 0; i < groupFilterCount; i++)
+			{
+				if (!actor.Has(groupFilter[i])) return false;
+			}
+
+			int groupFilterExcludeCount = groupFilterExclude.Length;
+
+			for (int i = 0; i < groupFilterExcludeCount; i++)
+			{
+				if (actor.Has(groupFilterExclude[i])) return false;
+			}
+
+			return true;
 		}
 
 		public bool SameAs(FilterMask other)
 		{
-			return groupFilter.SequenceEqual(other.groupFilter) && groupFilterExclude.SequenceEqual(other.groupFilterExclude);
+			return Same(groupFilter, other.groupFilter) && Same(groupFilterExclude, other.groupFilterExclude);
+		}
+
+		private static bool Same(Type[] types, Type[] otherTypes)
+		{
+			if (types.Length != otherTypes.Length) return false;
+
+			int typesCount = types.Length;
+
+			for (int i = 0; i < typesCount; i++)
+			{
+				if (types[i] != otherTypes[i]) return false;
+			}
+
+			return true;
 		}
 	}
 }

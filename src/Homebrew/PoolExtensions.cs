@@ -15,7 +15,8 @@ namespace Homebrew
 			go.transform.parent = parent != null ? parent : ProcessingScene.Default.Get(WorldParenters.Level);
 			go.transform.position = position;
 			go.SetActive(true);
-			go.GetComponent<IPoolable>()?.Spawn(true);
+			IPoolable poolable = go.GetComponent<IPoolable>();
+			if (poolable != null) poolable.Spawn(true);
 			return go.transform;
 		}
 	}

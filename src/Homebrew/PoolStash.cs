@@ -8,8 +8,11 @@ namespace Homebrew
 	/// </summary>
 	public class PoolStash
 	{
-		readonly Dictionary<GameObject, Stack<GameObject>> stashed = new Dictionary<GameObject, Stack<GameObject>>();
-		readonly Dictionary<GameObject, GameObject> prefabs = new Dictionary<GameObject, GameObject>();
+		private readonly Dictionary<GameObject, Stack<GameObject>> stashed = new Dictionary<GameObject, Stack<GameObject>>();
+		private readonly Dictionary<GameObject, GameObject> prefabs = new Dictionary<GameObject, GameObject>();
+
+		public PoolStash()
+		{ }
 
 		/// <summary>
 		/// Makes amount copies of the prefab at once; amountPerTick and tickRate would spread the
@@ -28,7 +31,8 @@ namespace Homebrew
 		/// </summary>
 		public GameObject Spawn(GameObject prefab)
 		{
-			if (stashed.TryGetValue(prefab, out Stack<GameObject> stack) && stack.Count > 0)
+			Stack<GameObject> stack;
+			if (stashed.TryGetValue(prefab, out stack) && stack.Count > 0)
 			{
 				return stack.Pop();
 			}
@@ -42,9 +46,11 @@ namespace Homebrew
 		/// </summary>
 		public bool Despawn(GameObject go)
 		{
-			if (!prefabs.TryGetValue(go, out GameObject prefab)) return false;
+			GameObject prefab;
+			Stack<GameObject> stack;
+			if (!prefabs.TryGetValue(go, out prefab)) return false;
 
-			if (!stashed.TryGetValue(prefab, out Stack<GameObject> stack))
+			if (!stashed.TryGetValue(prefab, out stack))
 			{
 				stack = stashed[prefab] = new Stack<GameObject>();
 			}
@@ -53,7 +59,8 @@ namespace Homebrew
 
 			if (go.activeSelf)
 			{
-				go.GetComponent<IPoolable>()?.Spawn(false);
+				IPoolable poolable = go.GetComponent<IPoolable>();
+				if (poolable != null) poolable.Spawn(false);
 				go.SetActive(false);
 			}
 
@@ -61,7 +68,7 @@ namespace Homebrew
 			return true;
 		}
 
-		GameObject Create(GameObject prefab)
+		private GameObject Create(GameObject prefab)
 		{
 			GameObject go = Object.Instantiate(prefab);
 			go.SetActive(false);

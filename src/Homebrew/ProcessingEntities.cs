@@ -11,20 +11,30 @@ namespace Homebrew
 
 		public readonly List<Actor> actors = new List<Actor>();
 
-		readonly List<Group> groups = new List<Group>();
+		private readonly List<Group> groups = new List<Group>();
+
+		public ProcessingEntities()
+		{ }
 
 		/// <summary>
 		/// The same filter gives the same Group.
 		/// </summary>
 		public Group AddGetgroup(FilterMask filter)
 		{
-			Group group = groups.Find(g => g.filter.SameAs(filter));
+			int groupsCount = groups.Count;
 
-			if (group == null)
+			for (int i = 0; i < groupsCount; i++)
 			{
-				group = new Group(filter);
-				groups.Add(group);
-				actors.ForEach(group.TryAdd);
+				if (groups[i].filter.SameAs(filter)) return groups[i];
+			}
+
+			Group group = new Group(filter);
+			groups.Add(group);
+			int actorsCount = actors.Count;
+
+			for (int i = 0; i < actorsCount; i++)
+			{
+				group.TryAdd(actors[i]);
 			}
 
 			return group;
@@ -33,13 +43,23 @@ namespace Homebrew
 		public void Add(Actor actor)
 		{
 			actors.Add(actor);
-			groups.ForEach(group => group.TryAdd(actor));
+			int groupsCount = groups.Count;
+
+			for (int i = 0; i < groupsCount; i++)
+			{
+				groups[i].TryAdd(actor);
+			}
 		}
 
 		public void Remove(Actor actor)
 		{
 			actors.Remove(actor);
-			groups.ForEach(group => group.actors.Remove(actor));
+			int groupsCount = groups.Count;
+
+			for (int i = 0; i < groupsCount; i++)
+			{
+				groups[i].actors.Remove(actor);
+			}
 		}
 	}
 }

@@ -7,6 +7,9 @@ namespace Homebrew
 	{
 		public readonly PoolStash[] pools = { new PoolStash(), new PoolStash() };
 
+		public ProcessingGoPool()
+		{ }
+
 		public void Despawn(UnityEngine.GameObject go)
 		{
 			foreach (PoolStash stash in pools)

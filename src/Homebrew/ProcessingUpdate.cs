@@ -10,15 +10,22 @@ namespace Homebrew
 	{
 		public static ProcessingUpdate Default;
 
-		readonly List<Timer> timers = new List<Timer>();
-		readonly List<ITick> ticks = new List<ITick>();
-		readonly List<ITickFixed> ticksFixed = new List<ITickFixed>();
+		private readonly List<Timer> timers = new List<Timer>();
+		private readonly List<ITick> ticks = new List<ITick>();
+		private readonly List<ITickFixed> ticksFixed = new List<ITickFixed>();
+
+		public ProcessingUpdate()
+		{ }
 
 		public void Add(object obj)
 		{
-			if (obj is Timer timer) timers.Add(timer);
-			if (obj is ITick tick) ticks.Add(tick);
-			if (obj is ITickFixed tickFixed) ticksFixed.Add(tickFixed);
+			Timer timer = obj as Timer;
+			ITick tick = obj as ITick;
+			ITickFixed tickFixed = obj as ITickFixed;
+
+			if (timer != null) timers.Add(timer);
+			if (tick != null) ticks.Add(tick);
+			if (tickFixed != null) ticksFixed.Add(tickFixed);
 		}
 
 		public void Remove(object obj)

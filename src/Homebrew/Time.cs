@@ -9,13 +9,22 @@ namespace Homebrew
 
 		public float timeScale = 1f;
 
-		public float deltaTime => UnityEngine.Time.unscaledDeltaTime * timeScale;
+		public float deltaTime
+		{
+			get { return UnityEngine.Time.unscaledDeltaTime * timeScale; }
+		}
 
 		/// <summary>
 		/// The engine already runs more fixed steps when its own timeScale rises.
 		/// </summary>
-		public float deltaTimeFixed => UnityEngine.Time.fixedDeltaTime;
+		public float deltaTimeFixed
+		{
+			get { return UnityEngine.Time.fixedDeltaTime; }
+		}
 
-		public static float DeltaTime => Default.deltaTime;
+		public static float DeltaTime
+		{
+			get { return Default.deltaTime; }
+		}
 	}
 }

@@ -7,9 +7,9 @@ namespace Homebrew
 	/// </summary>
 	public class Timer
 	{
-		float left;
-		Action action;
-		bool done;
+		private float left;
+		private Action action;
+		private bool done;
 
 		public static Timer Add(float seconds, Action action)
 		{

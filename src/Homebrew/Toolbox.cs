@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Homebrew
 {
@@ -9,7 +8,7 @@ namespace Homebrew
 	/// </summary>
 	public static class Toolbox
 	{
-		static readonly Dictionary<Type, object> items = new Dictionary<Type, object>();
+		private static readonly Dictionary<Type, object> items = new Dictionary<Type, object>();
 
 		/// <summary>
 		/// Makes a T and registers it; an IAwake gets OnAwake at once, so later Adds can use it.
@@ -18,7 +17,8 @@ namespace Homebrew
 		{
 			T item = new T();
 			Add(item);
-			(item as IAwake)?.OnAwake();
+			IAwake awake = item as IAwake;
+			if (awake != null) awake.OnAwake();
 			return item;
 		}
 
@@ -29,7 +29,8 @@ namespace Homebrew
 
 		public static T Get<T>() where T : class
 		{
-			items.TryGetValue(typeof(T), out object item);
+			object item;
+			items.TryGetValue(typeof(T), out item);
 			return item as T;
 		}
 
@@ -39,10 +40,15 @@ namespace Homebrew
 		/// </summary>
 		public static void Dispose()
 		{
-			foreach (object item in items.Values.ToArray())
+			List<object> list = new List<object>(items.Values);
+			int listCount = list.Count;
+
+			for (int i = 0; i < listCount; i++)
 			{
-				(item as IDisposable)?.Dispose();
-				(item as DataGame)?.Dispose();
+				IDisposable disposable = list[i] as IDisposable;
+				if (disposable != null) disposable.Dispose();
+				DataGame data = list[i] as DataGame;
+				if (data != null) data.Dispose();
 			}
 
 			items.Clear();
