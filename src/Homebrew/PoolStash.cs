@@ -68,7 +68,7 @@ namespace Homebrew
 			return true;
 		}
 
-		private GameObject Create(GameObject prefab)
+		GameObject Create(GameObject prefab)
 		{
 			GameObject go = Object.Instantiate(prefab);
 			go.SetActive(false);
