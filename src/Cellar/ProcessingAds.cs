@@ -87,7 +87,7 @@ namespace Cellar
 
         IEnumerator GetCountryCode()
         {
-            UnityWebRequest request = UnityWebRequest.Get("http://ip-api.com/json");
+            using UnityWebRequest request = UnityWebRequest.Get("http://ip-api.com/json");
             // A request longer than 4 s counts as a network error and falls to the strict
             // no-consent path.
             request.timeout = 4;

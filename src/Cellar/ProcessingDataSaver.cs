@@ -38,6 +38,7 @@ namespace Cellar
                 using (StreamReader file = File.OpenText(PathFor(typeof(T))))
                 {
                     T data = JsonUtility.FromJson<T>(file.ReadToEnd());
+                    cash[typeof(T)] = data;
                     return data;
                 }
             }

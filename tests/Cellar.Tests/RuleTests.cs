@@ -85,6 +85,10 @@ namespace Cellar.Tests
 				saver.Save(new DataScore { score = 7 });
 				saver.Save(new DataScore { score = 12 });
 				Assert.Equal(12, new ProcessingDataSaver().Load<DataScore>().score);
+
+				var fresh = new ProcessingDataSaver();
+				fresh.Load<DataScore>().score = 20;
+				Assert.Equal(20, fresh.Load<DataScore>().score);
 			}
 		}
 

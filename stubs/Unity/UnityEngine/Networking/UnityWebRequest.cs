@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-	public class UnityWebRequest
+	public class UnityWebRequest : IDisposable
 	{
 		readonly string url;
 
@@ -56,6 +56,14 @@ namespace UnityEngine.Networking
 			}
 
 			return new AsyncOperation { isDone = true };
+		}
+
+		/// <summary>
+		/// Nothing is left to release: the HttpClient and its response go when SendWebRequest
+		/// returns.
+		/// </summary>
+		public void Dispose()
+		{
 		}
 	}
 }
