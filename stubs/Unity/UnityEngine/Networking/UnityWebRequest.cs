@@ -59,11 +59,12 @@ namespace UnityEngine.Networking
 		}
 
 		/// <summary>
-		/// Nothing is left to release: the HttpClient and its response go when SendWebRequest
-		/// returns.
+		/// Releases the answer's body, all the request still holds: the HttpClient and its response
+		/// go when SendWebRequest returns.
 		/// </summary>
 		public void Dispose()
 		{
+			downloadHandler.text = null;
 		}
 	}
 }
