@@ -48,29 +48,29 @@ namespace Cellar
         public Transform Spawn(StairType type)
         {
             // An unhandled type leaves this null, and callers must check for that.
-            Transform script = null;
+            Transform stair = null;
             switch (type)
             {
                 case StairType.STAIR:
-                    script = this.Populate(Pool.Entities, staircase);
+                    stair = this.Populate(Pool.Entities, staircase);
                     break;
                 case StairType.STAIR_HOLE:
-                    script = this.Populate(Pool.Entities, staircaseHole);
+                    stair = this.Populate(Pool.Entities, staircaseHole);
                     break;
                 case StairType.FLAT:
-                    script = this.Populate(Pool.Entities, stairFlat);
+                    stair = this.Populate(Pool.Entities, stairFlat);
                     break;
                 case StairType.FLAT_HOLE:
-                    script = this.Populate(Pool.Entities, stairFlatHole);
+                    stair = this.Populate(Pool.Entities, stairFlatHole);
                     break;
                 case StairType.FLAT_SHOOT:
-                    script = this.Populate(Pool.Entities, stairFaltShoot);
+                    stair = this.Populate(Pool.Entities, stairFaltShoot);
                     break;
                 case StairType.FLAT_LASER:
-                    script = this.Populate(Pool.Entities, stairFlatLaser);
+                    stair = this.Populate(Pool.Entities, stairFlatLaser);
                     break;
             }
-            return script;
+            return stair;
         }
 
         /// <summary>

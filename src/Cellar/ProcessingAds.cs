@@ -25,7 +25,7 @@ namespace Cellar
         
         private Action callback;
 
-        private List<string> GDPRCountyCodes = new List<string>
+        private List<string> GDPRCountryCodes = new List<string>
         {
             "BE", "EL", "LT", "PT", "BG", "ES", "LU", "RO",
             "CZ", "FR", "HU", "SI", "DK", "HR", "MT", "SK",
@@ -112,14 +112,14 @@ namespace Cellar
                     GeoData geo = JsonUtility.FromJson<GeoData>(json);
                     // A missing country code is not in the list, so it is treated as outside the
                     // GDPR area.
-                    bool isGDPRCounty = GDPRCountyCodes.Contains(geo.countryCode);
-                    PlayerPrefs.SetInt(KEY_IS_COUNTRY, isGDPRCounty ? 1 : 0);
+                    bool isGDPRCountry = GDPRCountryCodes.Contains(geo.countryCode);
+                    PlayerPrefs.SetInt(KEY_IS_COUNTRY, isGDPRCountry ? 1 : 0);
 
                     Debug.Log("ProcessingAds country code " + geo.countryCode);
 
                     // The choice is not stored here; it is saved only once the dialog answers, so
                     // the lookup repeats until then.
-                    if (isGDPRCounty)
+                    if (isGDPRCountry)
                     {
                         //If get country code succeeds and country is in the list, the GDPR dialog must be shown
                         ProcessingSignals.Default.Send(new SignalUIShowGDPR());

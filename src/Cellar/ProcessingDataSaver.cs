@@ -14,7 +14,7 @@ namespace Cellar
     {
         public static readonly string GAME_DATA_FILE = Application.persistentDataPath + "/game_data_v1"; 
 
-        private Dictionary<Type, object> cash = new Dictionary<Type, object>();
+        private Dictionary<Type, object> cache = new Dictionary<Type, object>();
 
         public void Save<T>(T data) where T : IData
         {
@@ -24,21 +24,21 @@ namespace Cellar
                 file.Write(JsonUtility.ToJson(data));
             }
 
-            cash[typeof(T)] = data;
+            cache[typeof(T)] = data;
         }
 
         public T Load<T>() where T : IData
         {
             // Cached values are returned as the same object, so later edits to it show up without
             // a reload.
-            if (cash.ContainsKey(typeof(T))) return (T) cash[typeof(T)];
+            if (cache.ContainsKey(typeof(T))) return (T) cache[typeof(T)];
 
             try
             {
                 using (StreamReader file = File.OpenText(PathFor(typeof(T))))
                 {
                     T data = JsonUtility.FromJson<T>(file.ReadToEnd());
-                    cash[typeof(T)] = data;
+                    cache[typeof(T)] = data;
                     return data;
                 }
             }

@@ -19,7 +19,7 @@ namespace Cellar
         private GameObject dialogRateUs;
         private GameObject dialogGDPR;
 
-        private GameObject activeDailog;
+        private GameObject activeDialog;
 
         private Vector3 uiWorldDif = new Vector3(0, 100, 0);
 
@@ -51,7 +51,7 @@ namespace Cellar
                     dialogRateUs.SetActive(true);
                 }
             );
-            activeDailog = dialogRateUs;
+            activeDialog = dialogRateUs;
         }
 
         public bool IsCanShowRateUs()
@@ -89,16 +89,16 @@ namespace Cellar
                     dialogGDPR.SetActive(true);
                 }
             );
-            activeDailog = dialogGDPR;
+            activeDialog = dialogGDPR;
         }
 
         public void HandleSignal(SignalUICloseDialog arg)
         {
             uiWorld.DOMove(uiWorldPos, 2f);
             dialogBackground.DOFade(0f, 0.5f);
-            // activeDailog is set only by a show handler; closing before one has run reaches null
+            // activeDialog is set only by a show handler; closing before one has run reaches null
             // here.
-            activeDailog.SetActive(false);
+            activeDialog.SetActive(false);
         }
     }
 }

@@ -51,11 +51,11 @@ namespace Cellar
         public void HandleSignal(SignalAnalyticsEvent arg)
         {
             // One key and value pair per event; a null key makes Dictionary.Add throw.
-            Dictionary<string, string> articleParams = new Dictionary<string, string>();
+            Dictionary<string, string> eventParams = new Dictionary<string, string>();
             
-            articleParams.Add(arg.paramKey, arg.paramValue);
+            eventParams.Add(arg.paramKey, arg.paramValue);
             
-            FlurryAgent.Instance.logEvent(arg.eventId, articleParams);
+            FlurryAgent.Instance.logEvent(arg.eventId, eventParams);
         }
     }
 }

@@ -33,8 +33,8 @@ namespace Cellar
             // The game is only prepared after the consent check calls back, 0.8 s after setup.
             Timer.Add(0.8f, () =>
             {
-                var gdrpProcessing = Toolbox.Get<ProcessingAds>();
-                gdrpProcessing.CheckGDPRAndInit(this, () =>
+                var gdprProcessing = Toolbox.Get<ProcessingAds>();
+                gdprProcessing.CheckGDPRAndInit(this, () =>
                 {
                     var gameProcessing = Toolbox.Get<ProcessingGame>();
                     gameProcessing.PrepareGame();
