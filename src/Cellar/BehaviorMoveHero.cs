@@ -88,7 +88,6 @@ namespace Cellar
         private void Death(ActorStair stair)
         {
             heroState.state = HeroState.DEATH;
-            var view = actor.transform.GetChild(0);
             // Drops the view below and past the hole in 1.5 s with jump power 0, so it falls
             // straight rather than arcing.
             view.DOJump(stair.transform.position + new Vector3(0, -30, 1.75f), 0f, 1, 1.5f);

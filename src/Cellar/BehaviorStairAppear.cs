@@ -65,7 +65,6 @@ namespace Cellar
             Timer.Add(appearAnimationTime, () =>
             {
                 actor.signals.Send(new SignalStairIsReady());
-                return;
             });
         }
 

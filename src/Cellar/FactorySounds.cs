@@ -21,7 +21,7 @@ namespace Cellar
         public void InitSounds()
         {
             var pool = Toolbox.Get<ProcessingGoPool>();
-            Homebrew.PoolStash stash = pool.pools[(int)Pool.Audio];
+            PoolStash stash = pool.pools[(int)Pool.Audio];
             stash.PopulateWith(soundPrefab, 10, 10, 1);
         }
 

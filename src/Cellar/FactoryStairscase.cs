@@ -82,15 +82,13 @@ namespace Cellar
             DataGameSettings settings = Toolbox.Get<DataGameSettings>();
             
             // Calculate chance for Neutral pattern
-            var neutralValue = IsInRange(settings.neutralChance);
-            if (neutralValue)
+            if (IsInRange(settings.neutralChance))
             {
                 return neutralPatterns[UnityEngine.Random.Range(0, neutralPatterns.Count)];
             }
 
             // Calculate chance for Easy or Hard pattern
-            var hardValue = IsInRange(settings.hardChanceFactor * score);
-            if (hardValue)
+            if (IsInRange(settings.hardChanceFactor * score))
             {
                 return hardPatterns[UnityEngine.Random.Range(0, hardPatterns.Count)];
             }
@@ -113,8 +111,7 @@ namespace Cellar
 
             // Random.Range with floats includes both ends, so a chance of 0 can still pass on an
             // exact 0 roll.
-            var range = UnityEngine.Random.Range(0f, 1f);
-            return range <= chance;
+            return UnityEngine.Random.Range(0f, 1f) <= chance;
         }
     }
 }

@@ -250,8 +250,7 @@ namespace Cellar
 
 		void RemoveFirstBlock()
 		{
-			var firstStair = stairs[0];
-			firstStair.HandleDestroyGO();
+			stairs[0].HandleDestroyGO();
 			stairs.RemoveAt(0);
 		}
 

@@ -11,7 +11,7 @@ namespace Homebrew
         public Vector3 startBlockPosition = new Vector3(0f, 0.15f, -0.4f);
         public Vector3 startHeroPosition = new Vector3(0f, 2.25f, 0f);
         public Vector3 startCameraPosition = new Vector3(45.9f, 30.6f, 43.66775f);
-        public Vector3 startWorldUIPosition = new Vector3(0, 0, 0);
+        public Vector3 startWorldUIPosition = Vector3.zero;
 
         public float timeScaleStep = 0.1f;
         public float maxTimeScale = 1.8f;
